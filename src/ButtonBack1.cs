@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ButtonBack1 : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+	
+	void OnClick () {
+	}
+}
