@@ -12,7 +12,7 @@ public class EndGame : MonoBehaviour {
 			StartCoroutine("end");
 			cam.backgroundColor=Color.white;
 			for(int i=0; i<1000; i++) {
-				cam.farClipPlane-=i/1000;	
+				cam.farClipPlane-=i/1000f;	
 			}
 		}	
 	}
