@@ -21,16 +21,9 @@ namespace UnityEngine {
 
 	public class Transform : Component {
 		public Vector3 position;
-		Transform mParent;
 		List<Transform> children = new List<Transform>();
 
-		public Transform parent {
-			get { return mParent; }
-			set {
-				mParent = value;
-				value.children.Add(this);
-			}
-		}
+		public Transform parent { set { value.children.Add(this); } }
 
 		public int childCount { get { return children.Count; } }
 

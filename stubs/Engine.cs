@@ -11,7 +11,7 @@ namespace UnityEngine {
 		public static HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		public static Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static string levelToLoad;
-		public static double time;
+		static double time;
 		static List<KeyValuePair<double, IEnumerator>> waiting = new List<KeyValuePair<double, IEnumerator>>();
 
 		public static void Clear () {
