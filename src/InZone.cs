@@ -29,6 +29,7 @@ public class InZone : MonoBehaviour {
 	
 	void OnTriggerExit (Collider other)
 	{
+		if (other.tag.Equals("Player") || other.tag.Equals("Destroyable")) return;
 		Mesh mesh=other.gameObject.GetComponent<MeshFilter>().mesh;
 		Color[] meshColors = mesh.colors;
 		for(int i=0; i< meshColors.Length; i++)

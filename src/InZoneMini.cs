@@ -84,6 +84,9 @@ public class InZoneMini : MonoBehaviour {
 						meshColors[i] += 2*addit * (colorPercentMini - colorPercentMaxi);
 						meshColors[i].r = meshColors[i].r > 1? 1: meshColors[i].r; 
                     	meshColors[i].r = meshColors[i].r < 0? 0: meshColors[i].r; 
+						meshColors[i].g = meshColors[i].g > 1? 1: meshColors[i].g < 0? 0: meshColors[i].g;
+						meshColors[i].b = meshColors[i].b > 1? 1: meshColors[i].b < 0? 0: meshColors[i].b;
+						meshColors[i].a = meshColors[i].a > 1? 1: meshColors[i].a < 0? 0: meshColors[i].a;
 
 					}
 					mesh.colors = meshColors;
@@ -104,6 +107,9 @@ public class InZoneMini : MonoBehaviour {
 						meshColors[i] += myConstant*addit * (colorPercentMaxi);
 						meshColors[i].r = meshColors[i].r > 1? 1: meshColors[i].r; 
                     	meshColors[i].r = meshColors[i].r < 0? 0: meshColors[i].r; 
+						meshColors[i].g = meshColors[i].g > 1? 1: meshColors[i].g < 0? 0: meshColors[i].g;
+						meshColors[i].b = meshColors[i].b > 1? 1: meshColors[i].b < 0? 0: meshColors[i].b;
+						meshColors[i].a = meshColors[i].a > 1? 1: meshColors[i].a < 0? 0: meshColors[i].a;
 					}
 					mesh.colors = meshColors;
 				}

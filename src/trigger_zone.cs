@@ -1,20 +1,19 @@
 using UnityEngine; 
 
 /// <summary>
-/// Turns its child spheres on while an object tagged SpherePlayers is inside, and off when it
-/// leaves.
+/// Turns its child spheres on while an object tagged SpherePlayers is inside, and off when the
+/// last one leaves.
 /// </summary>
 public class trigger_zone : MonoBehaviour
 {
-	private bool iscolliding; 
+	private int iscolliding; 
 	
 	void OnTriggerEnter(Collider col)
 	{
-		// iscolliding ignores a second enter before an exit, so one overlapping player doesn't
-		// rerun the loop.
-		if (col.tag.Equals ("SpherePlayers") && !iscolliding)
+		// iscolliding counts the spheres inside, so only the first enter and the last exit run the
+		// loop.
+		if (col.tag.Equals ("SpherePlayers") && iscolliding++ == 0)
 		{
-			iscolliding = true;
 			for (int i = 0; i < gameObject.transform.childCount; i++) 
 		    {
 				Transform sphere = gameObject.transform.GetChild(i);
@@ -28,9 +27,8 @@ public class trigger_zone : MonoBehaviour
 
     void OnTriggerExit(Collider col)
     {
-		if (col.tag.Equals ("SpherePlayers") && iscolliding)
+		if (col.tag.Equals ("SpherePlayers") && --iscolliding == 0)
 		{
-			iscolliding = false; 
 			for (int i = 0; i < gameObject.transform.childCount; i++) 
 			{
 				Transform sphere = gameObject.transform.GetChild(i);

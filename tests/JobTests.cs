@@ -201,7 +201,7 @@ public class JobTests {
 		Program.Load("GameScene");
 		Run("send Zone OnTriggerEnter Mini", "send Zone OnTriggerEnter Crate");
 		AssertCrate(0);
-		Run("send Zone OnTriggerExit Crate");
+		Run("send Zone OnTriggerExit Mini", "send Zone OnTriggerExit Crate");
 		AssertCrate(1);
 		Get("Zone").GetComponent<InZone>().add = false;
 		Run("send Zone OnTriggerExit Crate");
@@ -230,8 +230,10 @@ public class JobTests {
 		AssertMorph(true, 0.5f);
 		Run("move MorphingSphereMaxi 1 0 0", "send Morph OnTriggerStay MorphingSphereMini", "send Morph OnTriggerStay MorphingSphereMaxi", "frames 1");
 		AssertMorph(true, 0.45f);
+		for (int i = 0; i < 10; i++) Run("send Morph OnTriggerStay MorphingSphereMini", "frames 1");
+		Assert.Equal(new Color(1, 1, 1), Get("Morph").GetComponent<MeshFilter>().mesh.colors[0]);
 		Run("send MorphZone OnTriggerExit MorphingSphereMini");
-		AssertMorph(false, 0.45f);
+		AssertMorph(false, 0.95f);
 	}
 
 	[Fact]
