@@ -6,13 +6,13 @@ using UnityEngine;
 /// </summary>
 public class trigger_zone : MonoBehaviour
 {
-	private int iscolliding; 
+	private int spheresInside; 
 	
 	void OnTriggerEnter(Collider col)
 	{
-		// iscolliding counts the spheres inside, so only the first enter and the last exit run the
-		// loop.
-		if (col.tag.Equals ("SpherePlayers") && iscolliding++ == 0)
+		// spheresInside counts the spheres in the zone, so only the first enter and the last exit run
+		// the loop.
+		if (col.tag.Equals ("SpherePlayers") && spheresInside++ == 0)
 		{
 			for (int i = 0; i < gameObject.transform.childCount; i++) 
 		    {
@@ -27,7 +27,7 @@ public class trigger_zone : MonoBehaviour
 
     void OnTriggerExit(Collider col)
     {
-		if (col.tag.Equals ("SpherePlayers") && --iscolliding == 0)
+		if (col.tag.Equals ("SpherePlayers") && --spheresInside == 0)
 		{
 			for (int i = 0; i < gameObject.transform.childCount; i++) 
 			{
