@@ -94,17 +94,17 @@ public class InZoneMini : MonoBehaviour {
 				else if (isMini || isMaxi) {
 					SphereCollider mySphere = isMaxi? sphereMaxi: sphereMini;
 					// A lone Maxi darkens and a lone Mini brightens.
-					float myConstant = isMaxi? -2.0f:+2.0f;
+					float colorFactor = isMaxi? -2.0f:+2.0f;
 					for(int i=0; i< meshColors.Length; i++)
 					{					
-						Vector3 worldMaxiCenter = gameObject.transform.TransformPoint(mesh.vertices[i]) - mySphere.transform.position;
-						float maxiDistance = worldMaxiCenter.sqrMagnitude / mySphere.radius;
+						Vector3 worldSphereCenter = gameObject.transform.TransformPoint(mesh.vertices[i]) - mySphere.transform.position;
+						float sphereDistance = worldSphereCenter.sqrMagnitude / mySphere.radius;
 
-						float colorPercentMaxi = 1.0f - maxiDistance;
-						colorPercentMaxi = colorPercentMaxi<0? 0:colorPercentMaxi;
-						colorPercentMaxi = colorPercentMaxi>1? 1:colorPercentMaxi;
+						float colorPercent = 1.0f - sphereDistance;
+						colorPercent = colorPercent<0? 0:colorPercent;
+						colorPercent = colorPercent>1? 1:colorPercent;
 						
-						meshColors[i] += myConstant*addit * (colorPercentMaxi);
+						meshColors[i] += colorFactor*addit * (colorPercent);
 						meshColors[i].r = meshColors[i].r > 1? 1: meshColors[i].r; 
                     	meshColors[i].r = meshColors[i].r < 0? 0: meshColors[i].r; 
 						meshColors[i].g = meshColors[i].g > 1? 1: meshColors[i].g < 0? 0: meshColors[i].g;
