@@ -1,4 +1,4 @@
-// One test a job of shared/JOBS.md, each driven through the example host's scenes and commands.
+// Tests of the game, each driven through the example host's scenes and commands.
 using System;
 using System.IO;
 using UnityEngine;
@@ -6,8 +6,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests {
-	public JobTests () {
+public class GameTests {
+	public GameTests () {
 		Engine.keys.Clear();
 		Engine.axes.Clear();
 	}
